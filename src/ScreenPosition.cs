@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public enum ScreenPosition{
+
+	UpperLeft,
+	UpperMiddle,
+	UpperRight,
+	Left,
+	Middle,
+	Right,
+	LowerLeft,
+	LowerMiddle,
+
+	LowerRight }
+	;

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class scriptPauseButtonPlace : MonoBehaviour 
+{
+	void Awake () 
+	{
+		transform.ScreenPlacement(ScreenPosition.UpperRight, new Vector2(Screen.width/10, Screen.height/13));
+	}
+}
