@@ -11,11 +11,13 @@ public static class Commands {
 	public static void Do(string line) {
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		float[] numbers = new float[words.Length];
+		bool numeric = true;
 		for (int i = 1; i < words.Length; i++) {
-			if (!float.TryParse(words[i], NumberStyles.Float, CultureInfo.InvariantCulture, out numbers[i])) numbers[i] = float.NaN;
+			numeric &= float.TryParse(words[i], NumberStyles.Float, CultureInfo.InvariantCulture, out numbers[i]);
 		}
+		// the command's name and how many words follow it; only key takes a word that is not a number
 		string command = words.Length == 0 ? "" : words[0] + "/" + (words.Length - 1);
-		if (Array.IndexOf(numbers, float.NaN) >= 0 && command != "key/1") command = "";
+		if (!numeric && command != "key/1") command = "";
 		switch (command) {
 			case "wait/1":
 				Engine.Run(numbers[1]);

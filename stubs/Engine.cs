@@ -193,18 +193,17 @@ namespace UnityEngine {
 			return found;
 		}
 
+		// the clone of what was given: the object, or its component in the same place
 		internal static Object Clone(Object original, Vector3? position) {
 			GameObject source = original as GameObject ?? ((Component)original).gameObject;
-			Dictionary<Object, Object> copies = new Dictionary<Object, Object>();
-			GameObject copy = Copy(source, null, copies);
+			GameObject copy = Copy(source, null);
 			copy.transform.localPosition = position ?? source.transform.position;
 			WakeUp(copy);
-			return copies[original];
+			return original == source ? copy : copy.components[source.components.IndexOf((Component)original)];
 		}
 
-		static GameObject Copy(GameObject source, Transform parent, Dictionary<Object, Object> copies) {
+		static GameObject Copy(GameObject source, Transform parent) {
 			GameObject go = new GameObject(source.name);
-			copies[source] = go;
 			go.tag = source.tag;
 			go.self = source.self;
 			go.components.Clear();
@@ -213,21 +212,24 @@ namespace UnityEngine {
 				copy.gameObject = go;
 				copy.Cloned();
 				go.components.Add(copy);
-				copies[c] = copy;
 			}
 			go.transform.parent = parent;
-			foreach (Transform child in source.transform.children) Copy(child.gameObject, go.transform, copies);
+			foreach (Transform child in source.transform.children) Copy(child.gameObject, go.transform);
 			return go;
 		}
 
-		// destroys an object with its children
+		// destroys an object with its children, and their invokes
 		internal static void Remove(GameObject go) {
+			Unlink(go);
+			invokes.RemoveAll(i => i.owner.destroyed);
+		}
+
+		static void Unlink(GameObject go) {
 			go.destroyed = true;
 			foreach (Component c in go.components) c.destroyed = true;
-			foreach (Transform child in go.transform.children.ToArray()) Remove(child.gameObject);
+			foreach (Transform child in go.transform.children.ToArray()) Unlink(child.gameObject);
 			go.transform.parent = null;
 			objects.Remove(go);
-			invokes.RemoveAll(i => i.owner.destroyed);
 		}
 
 		// what a person would see or hear beyond the scene's objects

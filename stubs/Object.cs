@@ -28,9 +28,9 @@ namespace UnityEngine {
 			Engine.Remove((GameObject)obj);
 		}
 
+		// the scripts keep whole objects only
 		public static void DontDestroyOnLoad(Object target) {
-			GameObject go = target as GameObject ?? ((Component)target).gameObject;
-			go.kept = true;
+			((GameObject)target).kept = true;
 		}
 
 		public static Object FindObjectOfType(Type type) {

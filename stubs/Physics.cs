@@ -33,17 +33,12 @@ namespace UnityEngine {
 			CollisionFlags flags = CollisionFlags.None;
 			foreach (Collider other in Physics.LiveColliders()) {
 				if (other == this || other.isTrigger || !Physics.Overlap(this, other)) continue;
-				Vector3 apart = transform.position - other.transform.position;
 				int axis = 0;
-				float depth = float.MaxValue;
-				for (int i = 0; i < 3; i++) {
-					float d = (size[i] + other.size[i]) / 2f - Math.Abs(apart[i]);
-					if (d < depth) {
-						depth = d;
-						axis = i;
-					}
+				for (int i = 1; i < 3; i++) {
+					if (Physics.Depth(this, other, i) < Physics.Depth(this, other, axis)) axis = i;
 				}
-				float push = apart[axis] < 0f ? -depth : depth;
+				float depth = Physics.Depth(this, other, axis);
+				float push = transform.position[axis] < other.transform.position[axis] ? -depth : depth;
 				transform.position += new Vector3(axis == 0 ? push : 0f, axis == 1 ? push : 0f, axis == 2 ? push : 0f);
 				flags |= axis != 1 ? CollisionFlags.Sides : push > 0f ? CollisionFlags.Below : CollisionFlags.Above;
 				Engine.SendAll(gameObject, "OnControllerColliderHit", new ControllerColliderHit { collider = other });
@@ -63,12 +58,13 @@ namespace UnityEngine {
 			return Engine.Live.SelectMany(go => go.components.OfType<Collider>()).ToArray();
 		}
 
+		// how far two boxes reach into each other along one axis; apart when not above 0
+		internal static float Depth(Collider a, Collider b, int axis) {
+			return (a.size[axis] + b.size[axis]) / 2f - Math.Abs(a.transform.position[axis] - b.transform.position[axis]);
+		}
+
 		internal static bool Overlap(Collider a, Collider b) {
-			Vector3 apart = a.transform.position - b.transform.position;
-			for (int i = 0; i < 3; i++) {
-				if (Math.Abs(apart[i]) >= (a.size[i] + b.size[i]) / 2f) return false;
-			}
-			return true;
+			return Depth(a, b, 0) > 0f && Depth(a, b, 1) > 0f && Depth(a, b, 2) > 0f;
 		}
 
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo) {

@@ -22,7 +22,7 @@ namespace UnityEngine {
 
 		public static bool GetMouseButtonDown(int button) { return button == 0 && down; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && up; }
-		public static bool GetKeyDown(KeyCode code) { return code != KeyCode.None && key == code; }
+		public static bool GetKeyDown(KeyCode code) { return key == code; }
 
 		public static float GetAxis(string axisName) {
 			return axisName == "Horizontal" ? horizontal : 0f;
