@@ -1,6 +1,6 @@
 /*
  * Keeps the music object across scene loads; the static audioBegin flag lets only the first
- * instance start playback.
+ * instance start playback, and later copies are destroyed.
  */
 using UnityEngine;
 
@@ -17,7 +17,7 @@ public class scriptBackgroundMusic : MonoBehaviour {
 		}
 		
 		else {
-			DontDestroyOnLoad (gameObject);
+			Destroy (gameObject);
 		}
 	}
 }

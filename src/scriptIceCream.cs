@@ -26,7 +26,7 @@ public class scriptIceCream : MonoBehaviour {
 	
 	//Recycle it if it is not needed
 	public void RecycleIceCream() { 
-		transform.position = new Vector3(Random.Range(-3.55f, 3.55f), transform.position.y-18f, 0f);
+		transform.position = new Vector3(Random.Range(-3.35f, 3.35f), transform.position.y-18f, 0f);
 	}
 	
 	void OnTriggerStay(Collider other){		

@@ -16,8 +16,9 @@ public class scriptPlatform : MonoBehaviour {
 		speed = 1;
 		speedInc = 1.75f;
 		
-		// increases speed over time
-		InvokeRepeating("SpeedIncreasing", 0, 0.1f);
+		// increases speed over time, from the first platform alone
+		if(FindObjectsOfType(typeof(scriptPlatform)).Length == 1)
+			InvokeRepeating("SpeedIncreasing", 0, 0.1f);
 	}
 	
 	public static float speed = 1f;

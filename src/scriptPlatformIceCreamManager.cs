@@ -45,7 +45,7 @@ public class scriptPlatformIceCreamManager : MonoBehaviour {
 			Transform iceCream =  (Transform) Instantiate(prefabIceCream);
 			iceCream.localPosition = nextPositionIceCream;
 			// random x -position for physically down going ice creams
-			nextPositionIceCream.x = UnityEngine.Random.Range(-3.45f, 3.45f);
+			nextPositionIceCream.x = UnityEngine.Random.Range(-3.35f, 3.35f);
 			// name and adjust for next ice cream position => not overlay each other
 			nextPositionIceCream.y -=  (iceCream.localScale.y + spaceAmountIceCream);
 		}

@@ -370,7 +370,9 @@ public class scriptPlayer : MonoBehaviour
 			shield.gameObject.active = true;
 			
 			AudioSource.PlayClipAtPoint(getShield, transform.position);
-			// after 6s, the shield is started to fade visual..
+			// after 6s, the shield is started to fade visual.. ( counted from the last shield got )
+			CancelInvoke("ShieldEndAnimation");
+			CancelInvoke("ShieldEnd");
 			Invoke("ShieldEndAnimation", 6);
 			// after 8s, shield is set to inactive
 			Invoke("ShieldEnd", 8);
@@ -406,7 +408,8 @@ public class scriptPlayer : MonoBehaviour
 			AudioSource.PlayClipAtPoint(poisoned, transform.position);
 			
 			speedValue = 2;
-			// Invoke back normal player eye animation and normal speed
+			// Invoke back normal player eye animation and normal speed ( counted from the last poison )
+			CancelInvoke("ReturnNormalSpeed");
 			Invoke("ReturnNormalSpeed", 8f);
 		}
 	

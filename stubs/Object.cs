@@ -4,6 +4,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine {
 
@@ -40,6 +41,10 @@ namespace UnityEngine {
 				}
 			}
 			return null;
+		}
+
+		public static Object[] FindObjectsOfType(Type type) {
+			return Engine.Live.SelectMany(go => go.components).Where(type.IsInstanceOfType).ToArray();
 		}
 	}
 
