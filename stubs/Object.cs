@@ -35,12 +35,7 @@ namespace UnityEngine {
 		}
 
 		public static Object FindObjectOfType(Type type) {
-			foreach (GameObject go in Engine.Live) {
-				foreach (Component c in go.components) {
-					if (type.IsInstanceOfType(c)) return c;
-				}
-			}
-			return null;
+			return FindObjectsOfType(type).FirstOrDefault();
 		}
 
 		public static Object[] FindObjectsOfType(Type type) {
