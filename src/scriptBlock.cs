@@ -31,7 +31,7 @@ public class scriptBlock : MonoBehaviour {
 	}
 	
 	//Create text which increases score and updates gameui
-	private void FiftyScoreText(){
+	private void FifteenScoreText(){
 		scriptSceneManager.Get15p();
 		Instantiate(scoreText, transform.position + new Vector3(0f,0f,-3), transform.rotation );
 	}
@@ -47,7 +47,7 @@ public class scriptBlock : MonoBehaviour {
 		//Instantiate score text and move the block off the screen
 		if(other.gameObject.tag == "shield") {
 			AudioSource.PlayClipAtPoint(collisionSound, transform.position);
-			FiftyScoreText();
+			FifteenScoreText();
 			// The Vector2 converts with z 0, so the block leaves its -0.1 depth until the next
 			// Recycle resets it.
 			transform.position = new Vector2(10f, transform.position.y);
@@ -55,7 +55,7 @@ public class scriptBlock : MonoBehaviour {
 		//Instantiate score text and move the block off the screen
 		if(other.gameObject.tag == "ammo") {
 			AudioSource.PlayClipAtPoint(snowBallHit, transform.position);
-			FiftyScoreText();
+			FifteenScoreText();
 			transform.position = new Vector2(10f, transform.position.y);
 		}
 	}
