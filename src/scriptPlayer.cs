@@ -269,19 +269,19 @@ public class scriptPlayer : MonoBehaviour
 	public bool IsGroundedBottom () 
 	{
 		// transform direction
-		Vector3 forward = transform.TransformDirection(Vector3.up);
+		Vector3 up = transform.TransformDirection(Vector3.up);
 		
 		// check how close is the bottom of player to platform
-		bool grounded = Physics.Raycast(transform.position, -forward, 0.75f);
+		bool grounded = Physics.Raycast(transform.position, -up, 0.75f);
 		
 		// Check distance from player left and right sides to have become specific size of bigger physical player space ==> player body size
-		bool groundedLeftPoint = Physics.Raycast(leftCollisionPoint.transform.position, -forward, 0.75f);
-		bool groundedRightPoint = Physics.Raycast(rightCollisionPoint.transform.position, -forward, 0.75f);
+		bool groundedLeftPoint = Physics.Raycast(leftCollisionPoint.transform.position, -up, 0.75f);
+		bool groundedRightPoint = Physics.Raycast(rightCollisionPoint.transform.position, -up, 0.75f);
 		
 		// debug.drawray effects to test bottom left and right raycasts visually in editor
-		Debug.DrawRay(transform.position, -forward * 2, Color.green);
-		Debug.DrawRay(leftCollisionPoint.transform.position, -forward * 2, Color.green);
-		Debug.DrawRay(rightCollisionPoint.transform.position, -forward * 2, Color.green);
+		Debug.DrawRay(transform.position, -up * 2, Color.green);
+		Debug.DrawRay(leftCollisionPoint.transform.position, -up * 2, Color.green);
+		Debug.DrawRay(rightCollisionPoint.transform.position, -up * 2, Color.green);
 
 		
 		// if player touches surface == ( physically down going platforms) then return true
