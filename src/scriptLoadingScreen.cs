@@ -50,7 +50,7 @@ public class scriptLoadingScreen : MonoBehaviour {
 		try
 		{
 			// Any exception returns false; the lookup is synchronous, so Awake waits for it.
-			IPHostEntry i = Dns.GetHostEntry("www.google.com");
+			Dns.GetHostEntry("www.google.com");
 			return true;
 		}
 		catch
