@@ -27,8 +27,8 @@ public class scriptLoadingScreen : MonoBehaviour {
 		PlayerPrefs.SetInt("RateApp", PlayerPrefs.GetInt("RateApp") + 1);
 		// ShowScore restarts at 0 each launch, so the ad check reads 1 only after it is set again.
 		PlayerPrefs.SetInt("ShowScore", 0);
-		// -1 equals SleepTimeout.NeverSleep, keeping the screen on.
-		Screen.sleepTimeout = -1;
+		// keeps the screen on
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		Invoke("LoadLevel", 4f);
 		Application.targetFrameRate = 50;
 		

@@ -69,6 +69,10 @@ namespace UnityEngine {
 		public static int sleepTimeout;
 	}
 
+	public static class SleepTimeout {
+		public const int NeverSleep = -1;
+	}
+
 	public class Camera : Component {
 		public float orthographicSize = 5f;
 
