@@ -4,12 +4,12 @@
 using UnityEngine;
 
 public class adBuddizShowScript : MonoBehaviour {
-	int changeToShowAdd;
+	int chanceToShowAd;
 
 	void Start () {
 		if (PlayerPrefs.GetInt ("ShowScore") == 1) {
-			changeToShowAdd = Random.Range (0, 10);
-			if (changeToShowAdd <= 2)
+			chanceToShowAd = Random.Range (0, 10);
+			if (chanceToShowAd <= 2)
 				AdBuddizBinding.ShowAd ();
 		}
 	}

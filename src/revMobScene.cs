@@ -7,7 +7,7 @@ using System.Collections.Generic;
 
 public class revMobScene : MonoBehaviour {
 	
-	int changeToShowAdd;
+	int chanceToShowAd;
 	
 	//For Androidand what not
 	private readonly static Dictionary<string, string> REVMOB_APP_IDS =  new Dictionary<string, string>() {

@@ -20,7 +20,7 @@ public class scriptMainMenu : MonoBehaviour {
 	public AudioClip clickSound;
 	public string market;
 	
-	private int changeToShowAdd;
+	private int chanceToShowAd;
 	
 	
 	void Awake()
